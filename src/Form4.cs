@@ -1611,7 +1611,7 @@ namespace WindowsApplication1
 
 			MessageBox.Show("Resizing finished. " + Environment.NewLine + Environment.NewLine + "Failed to resize:" + Convert.ToString(elements),
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
-			Process.Start(resFile);
+			OpenFolder(resFile);
 
 
 			progressBar1.Value = 0;
@@ -1620,6 +1620,15 @@ namespace WindowsApplication1
 		public void resize2()
 		{
 			elements = 0;
+			while (fileList == null & brf < 2)
+			{
+				AddImages();
+				brf++;
+			}
+			if ((fileList == null) & (brf == 2))
+			{
+				return;
+			}
 			int fileNum = fileList.Length;
 			//get all inputs
 			int ws;
@@ -1692,7 +1701,7 @@ namespace WindowsApplication1
 			progressBar1.Value = 100;
 			progressBar1.Refresh();
 			MessageBox.Show("Resizing finished. " + Environment.NewLine + Environment.NewLine + "Failed to resize:" + Convert.ToString(elements), "Watermark me UP result                          ", MessageBoxButtons.OK);
-			Process.Start(resFile);
+			OpenFolder(resFile);
 
 			progressBar1.Value = 0;
 			progressBar1.Refresh();
@@ -1780,7 +1789,7 @@ namespace WindowsApplication1
 			progressBar1.Value = 100;
 			progressBar1.Refresh();
 			MessageBox.Show("Resizing finished. " + Environment.NewLine + Environment.NewLine + "Failed to resize:" + Convert.ToString(elements), "Watermark me UP result                          ", MessageBoxButtons.OK);
-			Process.Start(resFile);
+			OpenFolder(resFile);
 
 
 			progressBar1.Value = 0;
@@ -1813,9 +1822,6 @@ namespace WindowsApplication1
 			{
 
 				fpath = fileList[p];
-				// The source is opened outside the try, so an unreadable file here is not counted
-				// in elements.
-				bmSrc = new Bitmap(fpath);
 
 				// Images are processed only when a percentage is entered. Otherwise the loop
 				// writes nothing.
@@ -1823,6 +1829,7 @@ namespace WindowsApplication1
 				{
 					try
 					{
+						bmSrc = new Bitmap(fpath);
 						// This scales the source by a percentage. For example, 50% of a 4000x3000
 						// image gives 2000x1500. The product must still fit Int16 when converted.
 						ws = Convert.ToInt16((Convert.ToInt16(textBox3.Text) * bmSrc.Width) / 100);
@@ -1879,7 +1886,7 @@ namespace WindowsApplication1
 			progressBar1.Value = 100;
 			progressBar1.Refresh();
 			MessageBox.Show("Resizing finished. " + Environment.NewLine + Environment.NewLine + "Failed to resize:" + Convert.ToString(elements), "Watermark me UP result                          ", MessageBoxButtons.OK);
-			Process.Start(resFile);
+			OpenFolder(resFile);
 
 
 			progressBar1.Value = 0;
@@ -1971,21 +1978,21 @@ namespace WindowsApplication1
 
 			string direktorij, filename;
 			int pok = 0;
-			// This scans back for the last backslash. The loop stops before index 0, so a path
-			// without one gives pok 0 and the whole string counts as the file name.
+			// This scans back for the last directory separator. The loop stops before index 0, so a
+			// path without one gives pok 0 and the whole string counts as the file name.
 			for (int i = fpath.Length - 1; i > 0; i--)
 			{
-				if (fpath[i] == Convert.ToChar("\\"))
+				if (fpath[i] == Path.DirectorySeparatorChar)
 				{
 					pok = i;
 					break;
 				}
 			}
 			direktorij = fpath.Substring(0, pok);
-			// The file part keeps its leading backslash. For example, "C:\a\b.jpg" gives directory
+			// The file part keeps its leading separator. For example, "C:\a\b.jpg" gives directory
 			// "C:\a" and name "\b.jpg".
 			filename = fpath.Substring(pok, fpath.Length - pok);
-			direktorij = direktorij + "\\Watermark me UP output" + filename;
+			direktorij = direktorij + Path.DirectorySeparatorChar + "Watermark me UP output" + filename;
 			return direktorij;
 		}
 		public string imeslike(string fpath)
@@ -1995,7 +2002,7 @@ namespace WindowsApplication1
 			int pok = 0;
 			for (int i = fpath.Length - 1; i > 0; i--)
 			{
-				if (fpath[i] == Convert.ToChar("\\"))
+				if (fpath[i] == Path.DirectorySeparatorChar)
 				{
 					pok = i;
 					break;
@@ -2011,7 +2018,7 @@ namespace WindowsApplication1
 			int pok = 0;
 			for (int i = fpath.Length - 1; i > 0; i--)
 			{
-				if (fpath[i] == Convert.ToChar("\\"))
+				if (fpath[i] == Path.DirectorySeparatorChar)
 				{
 					pok = i;
 					break;
@@ -2020,10 +2027,18 @@ namespace WindowsApplication1
 			direktorij = fpath.Substring(0, pok);
 			// For example, "C:\a\b.jpg" gives "C:\a\Watermark me UP output". The output folder is
 			// always next to the given file.
-			direktorij = direktorij + "\\Watermark me UP output";
+			direktorij = direktorij + Path.DirectorySeparatorChar + "Watermark me UP output";
 			return direktorij;
 		}
 
+		//hands the output folder to the file manager: Process.Start(folder) throws under Mono on Unix
+		private static void OpenFolder(string folder)
+		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				Process.Start("xdg-open", "\"" + folder + "\"");
+			else
+				Process.Start(folder);
+		}
 		#endregion
 
 		#region Last Settings Handling
@@ -2178,32 +2193,36 @@ namespace WindowsApplication1
 		#region ImageRefresh
 		private void imageref()
 		{
-			bool cc = myurdja1();
-			if (cc == false)
+			try
 			{
-				return;
-			}
-			if (FilePath == null || FilePath == "Watermark me UP!")
-			{
-				comboBox1.Text = "Text";
-			}
-			else
-			{
-				// Picture opacity maps transparency t to 256 - (100 - t) * 2.55. Convert.ToInt16
-				// rounds half to even, so t = 0 gives 1, t = 50 gives 128 (128.5 rounded), and t =
-				// 100 gives 256. The result goes to SetOpacity as the alpha factor.
-				int pr = Convert.ToInt16(256 - ((100 - Convert.ToInt16(providnost.Text)) * 2.55));
-				loaded = Image.FromFile(FilePath);
-				Image watermarkedpic;//picture
-				// The base for the preview is the path selected in listBox4. It is loaded fresh
-				// each time, so earlier previews are not stacked on it.
-				Image orig = Image.FromFile(listBox4.Text);
+				bool cc = myurdja1();
+				if (cc == false)
+				{
+					return;
+				}
+				if (FilePath == null || FilePath == "Watermark me UP!")
+				{
+					comboBox1.Text = "Text";
+				}
+				else
+				{
+					// Picture opacity maps transparency t to 256 - (100 - t) * 2.55. Convert.ToInt16
+					// rounds half to even, so t = 0 gives 1, t = 50 gives 128 (128.5 rounded), and t =
+					// 100 gives 256. The result goes to SetOpacity as the alpha factor.
+					int pr = Convert.ToInt16(256 - ((100 - Convert.ToInt16(providnost.Text)) * 2.55));
+					loaded = Image.FromFile(FilePath);
+					Image watermarkedpic;//picture
+					// The base for the preview is the path selected in listBox4. It is loaded fresh
+					// each time, so earlier previews are not stacked on it.
+					Image orig = Image.FromFile(listBox4.Text);
 
-				point = rePos(orig, loaded);
-				watermarkedpic = Watermarked(orig, loaded, point, pr);
-				pictureBox1.Image = watermarkedpic;
+					point = rePos(orig, loaded);
+					watermarkedpic = Watermarked(orig, loaded, point, pr);
+					pictureBox1.Image = watermarkedpic;
 
+				}
 			}
+			catch (Exception) { }
 		}
 		private void imageref1()
 		{
@@ -2246,10 +2265,11 @@ namespace WindowsApplication1
 		//clears the image list and stores the current settings as default
 		private void ResetSettings()
 		{
-			// This leaves an empty list rather than null, so later code that indexes the list sees
-			// length 0.
-			fileList = new string[0];
+			// The list box is cleared first, while fileList still holds the images, so that its
+			// preview finds nothing to draw. null is then the one "no images" state that every
+			// check sees.
 			listBox4.Items.Clear();
+			fileList = null;
 			// gen is raised while saving, matching the other bulk updates of the settings.
 			gen = true;
 			SaveSettings("\\reSettings.dll");
@@ -2654,7 +2674,7 @@ namespace WindowsApplication1
 
 			MessageBox.Show("Watermarking finished. " + Environment.NewLine + Environment.NewLine + "Failed to watermark: " + Convert.ToString(elements),
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
-			Process.Start(direktorij1);
+			OpenFolder(direktorij1);
 
 
 		}
@@ -2755,7 +2775,7 @@ namespace WindowsApplication1
 
 				MessageBox.Show("Watermarking finished. " + Environment.NewLine + Environment.NewLine + "Failed to watermark: " + Convert.ToString(elements),
 				"Watermark me UP result                          ", MessageBoxButtons.OK);
-				Process.Start(direktorij1);
+				OpenFolder(direktorij1);
 			}
 
 
@@ -2900,7 +2920,7 @@ namespace WindowsApplication1
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
 			progressBar1.Value = 0;
 			progressBar1.Refresh();
-			Process.Start(direktorij1);
+			OpenFolder(direktorij1);
 		}
 
 		//resize to width keeping the aspect ratio, then watermark
@@ -2949,7 +2969,7 @@ namespace WindowsApplication1
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
 			progressBar1.Value = 0;
 			progressBar1.Refresh();
-			Process.Start(direktorij1);
+			OpenFolder(direktorij1);
 		}
 
 		//resize to height keeping the aspect ratio, then watermark
@@ -2998,7 +3018,7 @@ namespace WindowsApplication1
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
 			progressBar1.Value = 0;
 			progressBar1.Refresh();
-			Process.Start(direktorij1);
+			OpenFolder(direktorij1);
 		}
 
 		//resize to a percentage of the original size, then watermark
@@ -3041,7 +3061,7 @@ namespace WindowsApplication1
 			"Watermark me UP result                          ", MessageBoxButtons.OK);
 			progressBar1.Value = 0;
 			progressBar1.Refresh();
-			Process.Start(direktorij1);
+			OpenFolder(direktorij1);
 		}
 
 		private void button8_Click(object sender, EventArgs e)
@@ -3194,9 +3214,9 @@ namespace WindowsApplication1
 		//refresh preview when txtWaterMark changed
 		private void txtWaterMark_TextChanged(object sender, EventArgs e)
 		{
-			// Editing the watermark text always switches the mode back to Text, so the preview
-			// shows the text being typed.
-			comboBox1.Text = "Text";
+			// Typing the watermark text switches the mode back to Text, so the preview shows the
+			// text being typed. A bulk load (gen raised) keeps the mode it loaded.
+			if (!gen) comboBox1.Text = "Text";
 			RefreshPreview();
 		}
 		//choose font
@@ -3734,6 +3754,10 @@ namespace WindowsApplication1
 		}
 		private void deleteImageToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			if (fileList == null)
+			{
+				return;
+			}
 			int[] topulists1 = new int[listBox4.SelectedIndices.Count];
 			listBox4.SelectedIndices.CopyTo(topulists1, 0);
 
@@ -3759,6 +3783,7 @@ namespace WindowsApplication1
 			{
 				listBox4.Items.Add(fileList[r]);
 			}
+			if (fileList.Length == 0) fileList = null;
 		}
 		private void resizeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
@@ -3855,6 +3880,7 @@ namespace WindowsApplication1
 			{
 				listBox4.Items.Add(fileList[r]);
 			}
+			if (fileList.Length == 0) fileList = null;
 		}
 		private void aboutToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
