@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -54,7 +56,10 @@ namespace WindowsApplication1.Tests
 
 		public static T Get<T>(object owner, string name)
 		{
-			return (T)owner.GetType().GetField(name, Any).GetValue(owner);
+			Type type = owner.GetType();
+			while (type.GetField(name, Any) == null)
+				type = type.BaseType;
+			return (T)type.GetField(name, Any).GetValue(owner);
 		}
 
 		public T Get<T>(string name)
@@ -97,6 +102,46 @@ namespace WindowsApplication1.Tests
 		public string Path1(string name)
 		{
 			return Path.Combine(Dir, name);
+		}
+
+		//a one-colour image in the test's own folder
+		public string Image(string name, int width, int height, Color color, ImageFormat format)
+		{
+			using (Bitmap image = new Bitmap(width, height))
+			{
+				using (Graphics g = Graphics.FromImage(image))
+					g.Clear(color);
+				image.Save(Path1(name), format);
+			}
+			return Path1(name);
+		}
+
+		//files dropped onto the image list
+		public void Drop(params string[] paths)
+		{
+			Raise(Get<ListBox>("listBox4"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.Move));
+		}
+
+		//the output folders that the batch jobs made, in the order of their names
+		public string[] Outputs()
+		{
+			return Directory.GetDirectories(Dir).OrderBy(d => d).ToArray();
+		}
+
+		//pixels inside area whose colour differs clearly between two images of one size
+		public static int Changed(string before, string after, Rectangle area)
+		{
+			int count = 0;
+			using (Bitmap a = new Bitmap(before))
+			using (Bitmap b = new Bitmap(after))
+				for (int x = area.Left; x < area.Right; x++)
+					for (int y = area.Top; y < area.Bottom; y++)
+					{
+						Color ca = a.GetPixel(x, y), cb = b.GetPixel(x, y);
+						if (Math.Abs(ca.R - cb.R) + Math.Abs(ca.G - cb.G) + Math.Abs(ca.B - cb.B) > 60)
+							count++;
+					}
+			return count;
 		}
 
 		public static string[] Opened()
