@@ -1943,19 +1943,22 @@ namespace WindowsApplication1
 		}
 		/// <summary>
 		/// Percent and width/height are exclusive modes. Typing a percentage clears the explicit
-		/// sizes.
+		/// sizes. A box that was just cleared clears nothing, so it does not wipe what was typed.
 		/// </summary>
 		private void textBox3_TextChanged(object sender, System.EventArgs e)
 		{
+			if (textBox3.Text == "") return;
 			textBox1.Text = "";
 			textBox2.Text = "";
 		}
 		private void textBox2_TextChanged(object sender, System.EventArgs e)
 		{
+			if (textBox2.Text == "") return;
 			textBox3.Text = "";
 		}
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
 		{
+			if (textBox1.Text == "") return;
 			textBox3.Text = "";
 		}
 		private void exitToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -3467,8 +3470,8 @@ namespace WindowsApplication1
 				string color = WMColor.ToString();
 				settings.WriteLine(color);
 				// The watermark text is written last because it may span several lines. The
-				// loaders read it with ReadToEnd.
-				settings.WriteLine(txtWaterMark.Text);
+				// loaders read it with ReadToEnd, so no line break is added after it.
+				settings.Write(txtWaterMark.Text);
 			}
 
 		}
@@ -3520,8 +3523,7 @@ namespace WindowsApplication1
 				// This strips the 7-character "Color [" and the closing "]". For example, "Color
 				// [Red]" becomes "Red". Only named colours come back as the same colour this way.
 				WMColor = Color.FromName(colors.Substring(7, colors.Length - 8));
-				// ReadToEnd returns everything that remains, including the trailing line break
-				// from WriteLine.
+				// ReadToEnd returns everything that remains: the whole text, as written.
 				txtWaterMark.Text = settings.ReadToEnd();
 			}
 		}
@@ -3588,7 +3590,7 @@ namespace WindowsApplication1
                     settings.WriteLine(newWMFontt.Style.ToString());
                     string color = WMColor.ToString();
                     settings.WriteLine(color);
-                    settings.WriteLine(txtWaterMark.Text);
+                    settings.Write(txtWaterMark.Text);
                 }
                 MessageBox.Show("ALL SAVED", "Watermark me up save result");
 

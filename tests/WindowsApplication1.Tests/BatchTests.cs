@@ -54,7 +54,7 @@ namespace WindowsApplication1.Tests
 					Assert.Equal(ImageFormat.Jpeg, FormatOf(Out(folder, a)));
 					Assert.Equal(ImageFormat.Png, FormatOf(Out(folder, c)));
 					Assert.Contains("Failed to resize:0", ui.Messages.Last());
-					Assert.Equal(folder, Ui.Opened().Last());
+					Assert.True(Ui.Opened(folder));
 				}
 				Assert.Equal(Path.GetDirectoryName(a), Path.GetDirectoryName(ui.Outputs()[0]));
 			}
@@ -141,7 +141,7 @@ namespace WindowsApplication1.Tests
 				ui.Click("button12");
 				Assert.Contains("Failed to watermark: 0", ui.Messages.Last());
 				string folder = ui.Outputs().Single();
-				Assert.Equal(folder, Ui.Opened().Last());
+				Assert.True(Ui.Opened(folder));
 				foreach (string source in new[] { a, b })
 				{
 					string result = Out(folder, source);

@@ -22,6 +22,7 @@ namespace WindowsApplication1.Tests
 			using (AssemblyRunner runner = AssemblyRunner.WithoutAppDomain(typeof(Program).Assembly.Location))
 			{
 				runner.OnTestPassed = info => { passed++; Console.WriteLine("PASS " + info.TestDisplayName); };
+				runner.OnTestStarting = info => Console.Error.WriteLine("START " + info.TestDisplayName);
 				runner.OnTestFailed = info => { failed++; Console.WriteLine("FAIL " + info.TestDisplayName + ": " + info.ExceptionMessage + Environment.NewLine + info.ExceptionStackTrace); };
 				runner.OnExecutionComplete = info => done.Set();
 				runner.Start(parallel: false);
@@ -29,6 +30,8 @@ namespace WindowsApplication1.Tests
 				while (runner.Status != AssemblyRunnerStatus.Idle)
 					Thread.Sleep(100);
 			}
+			if (Directory.Exists(Ui.Root))
+				Directory.Delete(Ui.Root, true);
 			Console.WriteLine(passed + " passed, " + failed + " failed");
 			return failed == 0 && passed > 0 ? 0 : 1;
 		}

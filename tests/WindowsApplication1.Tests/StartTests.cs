@@ -17,7 +17,7 @@ namespace WindowsApplication1.Tests
 				Assert.False(ui.Get<CheckBox>("overwrite").Checked);
 				Assert.Equal("USE POSITIONING", ui.Text("usethis"));
 				Assert.Equal("CENTER DOWN 20 20 0 Text", string.Join(" ", ui.Text("xBox"), ui.Text("yBox"), ui.Text("razmak"), ui.Text("offsetY"), ui.Text("providnost"), ui.Text("comboBox1")));
-				Assert.Equal("Sample watermark" + Environment.NewLine, ui.Text("txtWaterMark"));
+				Assert.Equal("Sample watermark", ui.Text("txtWaterMark"));
 				Assert.Equal(Color.White, ui.Get<Color>("WMColor"));
 				Font font = ui.Get<Font>("newWMFontt");
 				Assert.Equal(18, font.Size);
@@ -26,6 +26,15 @@ namespace WindowsApplication1.Tests
 				Assert.Matches("^[0-9]{16}$", code);
 				Assert.NotEqual("8888888888888888", code);
 				Assert.False(ui.Get<bool>("wmf"));
+			}
+		}
+
+		[Fact]
+		public void DraggingTheWindowBodyGoesThroughUser32()
+		{
+			using (Ui ui = new Ui())
+			{
+				Ui.Raise(ui.Start(), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 300, 400, 0));
 			}
 		}
 

@@ -15,24 +15,28 @@ namespace WindowsApplication1.Tests
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		static readonly string[] settingsFiles = { "reSettings.dll", "wmSettings.dll" };
 		static readonly Dictionary<string, string> shipped = settingsFiles.ToDictionary(f => f, f => File.ReadAllText(Beside(f)));
-		public static readonly string OpenedLog = Path.Combine(Path.GetTempPath(), "xdg-open-" + Guid.NewGuid().ToString("N"));
+		//the run's files; Mono's file dialog starts in the last folder used, so none goes before the run ends
+		public static readonly string Root = Path.Combine(Path.GetTempPath(), "wa1-tests-" + Guid.NewGuid().ToString("N"));
+		public static readonly string OpenedLog = Path.Combine(Root, "opened.log");
 
 		static Ui()
 		{
 			//an xdg-open that only notes which folder it was handed
-			string bin = Directory.CreateDirectory(OpenedLog + ".bin").FullName;
+			string bin = Directory.CreateDirectory(Path.Combine(Root, "bin")).FullName;
 			File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + OpenedLog + "'\n");
 			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
 			Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
 		}
 
 		public Form4 Form;
-		public readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wa1-" + Guid.NewGuid().ToString("N"))).FullName;
+		public readonly string Dir = Directory.CreateDirectory(Path.Combine(Root, Guid.NewGuid().ToString("N"))).FullName;
 		public readonly List<string> Messages = new List<string>();
 		public string FileName;
 		public Action<FontDialog> FontChoice;
 		public string Reply = "OK";
 		readonly Timer timer = new Timer();
+		readonly Dictionary<Form, int> showing = new Dictionary<Form, int>();
+		int showings;
 
 		public Ui()
 		{
@@ -77,10 +81,12 @@ namespace WindowsApplication1.Tests
 			Get<Control>(name).Text = text;
 		}
 
-		//clicks a button or a menu item of the form
+		//clicks a button, on its tab as a user does, or a menu item of the form
 		public void Click(string name)
 		{
 			object control = Get<object>(name);
+			if (control is Button && ((Button)control).Parent is TabPage)
+				Get<TabControl>("tabControl1").SelectedTab = (TabPage)((Button)control).Parent;
 			if (control is Button)
 				((Button)control).PerformClick();
 			else
@@ -144,36 +150,67 @@ namespace WindowsApplication1.Tests
 			return count;
 		}
 
-		public static string[] Opened()
+		//whether the folder was handed to xdg-open, which runs on its own
+		public static bool Opened(string folder)
 		{
-			return File.Exists(OpenedLog) ? File.ReadAllLines(OpenedLog) : new string[0];
+			for (int wait = 0; wait < 100; wait++)
+			{
+				if (File.Exists(OpenedLog) && File.ReadAllLines(OpenedLog).Contains(folder))
+					return true;
+				System.Threading.Thread.Sleep(100);
+			}
+			return false;
 		}
 
 		//answers the message boxes and the file and font dialogs that a handler shows
 		void Answer(object sender, EventArgs e)
 		{
+			//a dialog object shows the same form each time: a click posted for one showing is dropped in a later one
+			foreach (Form gone in showing.Keys.Where(f => !f.Visible).ToArray())
+				showing.Remove(gone);
 			foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
 			{
 				string type = f.GetType().Name;
-				if (type == "MessageBoxForm")
+				if (type != "MessageBoxForm" && type != "DialogForm")
+					continue;
+				int token;
+				bool answered = showing.TryGetValue(f, out token);
+				if (!answered)
+					showing[f] = token = ++showings;
+				Action<Button> click = button => f.BeginInvoke((Action)(() =>
+				{
+					int now;
+					if (f.Visible && showing.TryGetValue(f, out now) && now == token)
+						button.PerformClick();
+				}));
+				object dialog = type == "DialogForm" ? typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", Any).GetValue(f) : null;
+				if (answered)
+				{
+					//Mono's file dialog at times takes a second press of Open
+					if (dialog is FileDialog)
+						click((Button)f.AcceptButton);
+				}
+				else if (type == "MessageBoxForm")
 				{
 					Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-					Button reply = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == Reply) ?? f.Controls.OfType<Button>().First();
-					reply.PerformClick();
+					click(f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == Reply) ?? f.Controls.OfType<Button>().First());
 				}
-				else if (type == "DialogForm")
+				else if (dialog is FileDialog)
 				{
-					object dialog = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic).GetField("owner", Any).GetValue(f);
-					if (dialog is FileDialog)
+					//goes to the file's folder and types its name, as a user does; without one, the dialog's own FileName is taken
+					if (FileName != null)
 					{
-						Get<Control>(dialog, "fileNameComboBox").Text = FileName;
-						((Button)f.AcceptButton).PerformClick();
+						ListView view = Get<ListView>(dialog, "mwfFileView");
+						view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(FileName) });
+						view.SelectedItems.Clear();
+						Get<Control>(dialog, "fileNameComboBox").Text = Path.GetFileName(FileName);
 					}
-					else if (dialog is FontDialog)
-					{
-						FontChoice((FontDialog)dialog);
-						Get<Button>(dialog, "okButton").PerformClick();
-					}
+					click((Button)f.AcceptButton);
+				}
+				else if (dialog is FontDialog)
+				{
+					FontChoice((FontDialog)dialog);
+					click(Get<Button>(dialog, "okButton"));
 				}
 			}
 		}
@@ -186,7 +223,6 @@ namespace WindowsApplication1.Tests
 			foreach (string file in settingsFiles)
 				File.WriteAllText(Beside(file), shipped[file]);
 			File.Delete(Beside("registration.txt"));
-			Directory.Delete(Dir, true);
 		}
 	}
 }
