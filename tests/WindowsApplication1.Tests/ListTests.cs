@@ -68,7 +68,7 @@ namespace WindowsApplication1.Tests
 				list.SetSelected(0, true);
 				ui.Click("deleteImageToolStripMenuItem");
 				Assert.Null(ui.FileList);
-				ui.Click("button13");
+				ui.Click("deleteImageToolStripMenuItem");
 				Assert.Empty(Items(ui));
 			}
 		}
