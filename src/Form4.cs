@@ -3756,36 +3756,7 @@ namespace WindowsApplication1
 		}
 		private void deleteImageToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			if (fileList == null)
-			{
-				return;
-			}
-			int[] topulists1 = new int[listBox4.SelectedIndices.Count];
-			listBox4.SelectedIndices.CopyTo(topulists1, 0);
-
-			for (int j = 0; j < listBox4.SelectedIndices.Count - 1; j++)
-			{
-				for (int h = j + 1; h < listBox4.SelectedIndices.Count; h++)
-				{
-					if (topulists1[j] < topulists1[h])
-					{
-						int temp5 = topulists1[j];
-						topulists1[j] = topulists1[h];
-						topulists1[h] = temp5;
-					}
-				}
-			}
-
-			for (int x = 0; x < listBox4.SelectedIndices.Count; x++)
-			{
-				removeimage(topulists1[x]);
-			}
-			listBox4.Items.Clear();
-			for (int r = 0; r < fileList.Length; r++)
-			{
-				listBox4.Items.Add(fileList[r]);
-			}
-			if (fileList.Length == 0) fileList = null;
+			button13_Click_1(sender, e);
 		}
 		private void resizeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
