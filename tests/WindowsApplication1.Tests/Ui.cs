@@ -33,7 +33,6 @@ namespace WindowsApplication1.Tests
 		public readonly List<string> Messages = new List<string>();
 		public string FileName;
 		public Action<FontDialog> FontChoice;
-		public string Reply = "OK";
 		readonly Timer timer = new Timer();
 		readonly Dictionary<Form, int> showing = new Dictionary<Form, int>();
 		int showings;
@@ -193,7 +192,7 @@ namespace WindowsApplication1.Tests
 				else if (type == "MessageBoxForm")
 				{
 					Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-					click(f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == Reply) ?? f.Controls.OfType<Button>().First());
+					click(f.Controls.OfType<Button>().First(b => b.Text == "OK"));
 				}
 				else if (dialog is FileDialog)
 				{
