@@ -2483,10 +2483,12 @@ namespace WindowsApplication1
 
 		/// <summary>
 		/// This works like rePos1, but the watermark size is scaled by the ratio of the two
-		/// resolutions.
+		/// resolutions. Mono's libgdiplus draws it at its pixel size, so there it is placed by that.
 		/// </summary>
 		public Point rePos(Image velika, Image mala)
 		{
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				return rePos1(velika, mala.Size);
 			Point point;
 			int x = 0;
 			int y = 0;
@@ -3599,8 +3601,8 @@ namespace WindowsApplication1
 
         private void RestoreAll()
         {
-            // Previews are suppressed until every field is restored, and gen is cleared even when
-            // the dialog is cancelled.
+            // Previews are suppressed until every field is restored, then drawn once, and gen
+            // is cleared even when the dialog is cancelled.
             gen = true;
             openFileDialog1.InitialDirectory = Application.StartupPath + "\\Saved Files";
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -3667,6 +3669,8 @@ namespace WindowsApplication1
                     WMColor = Color.FromName(colors.Substring(7, colors.Length - 8));
                     txtWaterMark.Text = settings.ReadToEnd();
                 }
+                gen = false;
+                RefreshPreview();
             }
             gen = false;
         }

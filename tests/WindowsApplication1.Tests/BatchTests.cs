@@ -193,10 +193,15 @@ namespace WindowsApplication1.Tests
 				Assert.Equal(new Size(300, 200), SizeOf(result));
 				Assert.True(Ui.Changed(plain, result, new Rectangle(0, 100, 300, 100)) > 20, "text at the bottom");
 				Assert.Contains("Failed to resize & watermark: 0", ui.Messages.Single());
+				ui.FileName = ui.Image("wm.png", 20, 20, Color.Yellow, ImageFormat.Png);
+				ui.Click("button4");
 				ui.Type("textBox1", "");
-				ui.Type("textBox3", "10");
+				ui.Type("textBox3", "50");
 				ui.Click("resizeWatermarkToolStripMenuItem");
-				Assert.Equal(new Size(60, 40), SizeOf(Out(ui.Outputs()[1], a)));
+				result = Out(ui.Outputs()[1], a);
+				//CENTER and DOWN with offset 20: the picture's top-left corner is at 140, 160
+				Assert.Equal(400, Ui.Changed(plain, result, new Rectangle(140, 160, 20, 20)));
+				Assert.Equal(400, Ui.Changed(plain, result, new Rectangle(120, 140, 60, 60)));
 			}
 		}
 	}

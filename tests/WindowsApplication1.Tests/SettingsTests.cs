@@ -138,7 +138,12 @@ namespace WindowsApplication1.Tests
 				ui.Click("saveToolStripMenuItem");
 				Assert.Equal("ALL SAVED", ui.Messages.Last());
 				ui.Start();
+				string a = ui.Image("a.png", 300, 200, Color.Blue, ImageFormat.Png);
+				ui.Drop(a);
+				ui.Get<ListBox>("listBox4").SetSelected(0, true);
 				ui.Click("openToolStripMenuItem");
+				ui.Get<PictureBox>("pictureBox1").Image.Save(ui.Path1("preview.png"), ImageFormat.Png);
+				Assert.Equal(400, Ui.Changed(a, ui.Path1("preview.png"), new Rectangle(7, 8, 20, 20)));
 				Assert.Equal(resize, Values(ui, resizeBoxes));
 				Assert.Equal(watermark, Values(ui, watermarkBoxes));
 				Assert.Equal("Picture", ui.Text("comboBox1"));
