@@ -199,6 +199,7 @@ namespace WindowsApplication1.Tests
 				ui.Type("textBox3", "50");
 				ui.Click("resizeWatermarkToolStripMenuItem");
 				result = Out(ui.Outputs()[1], a);
+				Assert.Equal(new Size(300, 200), SizeOf(result));
 				//CENTER and DOWN with offset 20: the picture's top-left corner is at 140, 160
 				Assert.Equal(400, Ui.Changed(plain, result, new Rectangle(140, 160, 20, 20)));
 				Assert.Equal(400, Ui.Changed(plain, result, new Rectangle(120, 140, 60, 60)));
