@@ -1550,11 +1550,12 @@ namespace WindowsApplication1
 					// new Bitmap(path) keeps the source file open. It is disposed before Save so
 					// that, with overwrite checked, the same path can be written.
 					bmSrc.Dispose();
-					if (overwrite.Checked == false && p == 0)
+					if (overwrite.Checked == false && p == elements)
 					{
-						// Only the first image picks the folder. If "…output" exists, the loop
-						// tries "…output1", "…output2" and so on, and creates the first free name.
-						// Later images reuse resFile.
+						// Only the first image that loads picks the folder: p equals elements while
+						// every image before it failed. If "…output" exists, the loop tries
+						// "…output1", "…output2" and so on, and creates the first free name. Later
+						// images reuse resFile.
 						int pok = resFile.Length;
 						for (int ii = 0; ii < int.MaxValue; ii++)
 						{
@@ -1578,6 +1579,7 @@ namespace WindowsApplication1
 
 					//save file
 					bmSave.Save(fpath, format);
+					bmSave.Dispose();
 
 					//refresh progress bar
 					Application.DoEvents();
@@ -1656,7 +1658,7 @@ namespace WindowsApplication1
 					bmSave = ResizeBitmap(bmSrc, ws, he);
 					format = bmSrc.RawFormat;
 					bmSrc.Dispose();
-					if (overwrite.Checked == false && p == 0)
+					if (overwrite.Checked == false && p == elements)
 					{
 						int pok = resFile.Length;
 						for (int ii = 0; ii < int.MaxValue; ii++)
@@ -1676,6 +1678,7 @@ namespace WindowsApplication1
 
 					//save file
 					bmSave.Save(fpath, format);
+					bmSave.Dispose();
 
 					//refresh progress bar
 					Application.DoEvents();
@@ -1744,7 +1747,7 @@ namespace WindowsApplication1
 					bmSave = ResizeBitmap(bmSrc, ws, he);
 					format = bmSrc.RawFormat;
 					bmSrc.Dispose();
-					if (overwrite.Checked == false && p == 0)
+					if (overwrite.Checked == false && p == elements)
 					{
 						int pok = resFile.Length;
 						for (int ii = 0; ii < int.MaxValue; ii++)
@@ -1764,6 +1767,7 @@ namespace WindowsApplication1
 
 					//save file
 					bmSave.Save(fpath, format);
+					bmSave.Dispose();
 
 					//refresh progress bar
 					Application.DoEvents();
@@ -1840,7 +1844,7 @@ namespace WindowsApplication1
 						bmSrc.Dispose();
 
 
-						if (overwrite.Checked == false && p == 0)
+						if (overwrite.Checked == false && p == elements)
 						{
 							int pok = resFile.Length;
 							for (int ii = 0; ii < int.MaxValue; ii++)
@@ -1861,6 +1865,7 @@ namespace WindowsApplication1
 
 						//save file
 						bmSave.Save(fpath, format);
+						bmSave.Dispose();
 
 						//refresh progress bar
 						Application.DoEvents();
@@ -1910,8 +1915,8 @@ namespace WindowsApplication1
 				MessageBox.Show("Values must be integers");
 				return;
 			}
-			// The same resize is dispatched on both branches. The question only adds a
-			// confirmation prompt when overwrite is checked.
+			// The same resize is dispatched on both branches. With overwrite checked it runs only
+			// once the question is confirmed, and Cancel resizes nothing.
 			if (overwrite.Checked && (MessageBox.Show("Original pictures will be overwrited! Proceed?",
 						"Watermark me UP!", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.OK))
 			{
@@ -1922,7 +1927,7 @@ namespace WindowsApplication1
 				// resize4 or one of resize1 to resize3 runs.
 				if (textBox3.Text != "") resize4();
 			}
-			else
+			else if (overwrite.Checked == false)
 			{
 				if (textBox1.Text != "" & textBox2.Text != "") resize1();
 				if (textBox1.Text != "" & textBox2.Text == "") resize2();
@@ -2209,10 +2214,10 @@ namespace WindowsApplication1
 				}
 				else
 				{
-					// Picture opacity maps transparency t to 256 - (100 - t) * 2.55. Convert.ToInt16
-					// rounds half to even, so t = 0 gives 1, t = 50 gives 128 (128.5 rounded), and t =
-					// 100 gives 256. The result goes to SetOpacity as the alpha factor.
-					int pr = Convert.ToInt16(256 - ((100 - Convert.ToInt16(providnost.Text)) * 2.55));
+					// Picture opacity uses the text's alpha, 255 - t * 2.55: t = 0 gives 255, t = 50
+					// gives 128 (127.5 rounded to even), and t = 100 gives 0. SetOpacity turns it
+					// into the alpha factor alpha / 255.
+					int pr = Convert.ToInt16(255 - Convert.ToInt16(providnost.Text) * 2.55);
 					loaded = Image.FromFile(FilePath);
 					Image watermarkedpic;//picture
 					// The base for the preview is the path selected in listBox4. It is loaded fresh
@@ -2221,7 +2226,11 @@ namespace WindowsApplication1
 
 					point = rePos(orig, loaded);
 					watermarkedpic = Watermarked(orig, loaded, point, pr);
+					loaded.Dispose();
+					// The preview it replaces is released with its file.
+					Image shown = pictureBox1.Image;
 					pictureBox1.Image = watermarkedpic;
+					if (shown != null) shown.Dispose();
 
 				}
 			}
@@ -2249,9 +2258,12 @@ namespace WindowsApplication1
 				// The string is measured with the watermark font so rePos1 can anchor the text by
 				// its real size.
 				z = fG.MeasureString(txtWaterMark.Text, newWMFontt);
+				fG.Dispose();
 				point = rePos1(orig, z);
 				watermarkedpic = WatermarkedText(orig, txtWaterMark.Text, point, th, newWMFontt, WMColor);
+				Image shown = pictureBox1.Image;
 				pictureBox1.Image = watermarkedpic;
+				if (shown != null) shown.Dispose();
 
 			}
 			catch (Exception) { }
@@ -2569,6 +2581,8 @@ namespace WindowsApplication1
 			Graphics gr = Graphics.FromImage(original);
 			Brush br = new SolidBrush(Color.FromArgb(opacity, myWMC));
 			gr.DrawString(text, myFontt, br, (PointF)myPoint);
+			br.Dispose();
+			gr.Dispose();
 			return original;
 		}
 		#region ApplyWM
@@ -2591,8 +2605,17 @@ namespace WindowsApplication1
 				return;
 			}
 			// This uses the same opacity scale as the preview, so the output matches what was
-			// shown.
-			int th = Convert.ToInt16(256 - ((100 - Convert.ToInt16(providnost.Text)) * 2.55));
+			// shown. A transparency that is no integer stops the run, as the size boxes do.
+			int th;
+			try
+			{
+				th = Convert.ToInt16(255 - Convert.ToInt16(providnost.Text) * 2.55);
+			}
+			catch (FormatException)
+			{
+				MessageBox.Show("Values must be integers");
+				return;
+			}
 
 			int fileNum = fileList.Length;
 
@@ -2650,6 +2673,7 @@ namespace WindowsApplication1
 						watermark = WatermarkedText(watermark, "!! Watermark me UP!\nUNREGISTERED VERSION !!", new Point(0, 0), 80, newWMFontt, Color.Red);
 					}
 					watermark.Save(direktorij1 + filename, format);
+					orig.Dispose();
 
 
 					//refresh progressbar
@@ -2667,6 +2691,7 @@ namespace WindowsApplication1
 
 
 			}
+			loaded.Dispose();
 
 
 
@@ -2741,6 +2766,7 @@ namespace WindowsApplication1
 						// that image's resolution.
 						Graphics fG = Graphics.FromImage(orig);
 						z = fG.MeasureString(txtWaterMark.Text, newWMFontt);
+						fG.Dispose();
 
 						point = rePos1(orig, z);
 
@@ -2751,6 +2777,7 @@ namespace WindowsApplication1
 							watermark = WatermarkedText(watermark, "!! Watermark me UP!\nUNREGISTERED VERSION !!", new Point(0, 0), 80, newWMFontt, Color.Red);
 						}
 						watermark.Save(direktorij1 + filename, format);
+						orig.Dispose();
 
 
 						//refresh progressbar
@@ -2801,7 +2828,7 @@ namespace WindowsApplication1
 			{
 				try
 				{
-					th = Convert.ToInt16(256 - ((100 - Convert.ToInt16(providnost.Text)) * 2.55));
+					th = Convert.ToInt16(255 - Convert.ToInt16(providnost.Text) * 2.55);
 					loaded = Image.FromFile(FilePath);
 					// bmSrc is only pointed at bmSave, and the resized bitmap itself receives the
 					// watermark.
@@ -2809,6 +2836,7 @@ namespace WindowsApplication1
 					string filename = imeslike(fpath);
 					point = rePos(bmSrc, loaded);
 					watermark = Watermarked(bmSrc, loaded, point, th);
+					loaded.Dispose();
 					if (wmf == false)
 					{
 						watermark = WatermarkedText(watermark, "!! Watermark me UP!\nUNREGISTERED VERSION !!", new Point(0, 0), 80, newWMFontt, Color.Red);
@@ -2834,6 +2862,7 @@ namespace WindowsApplication1
 					string filename = imeslike(fpath);
 					Graphics fG = Graphics.FromImage(bmSrc);
 					z = fG.MeasureString(txtWaterMark.Text, newWMFontt);
+					fG.Dispose();
 					point = rePos1(bmSrc, z);
 					watermark = WatermarkedText(bmSrc, txtWaterMark.Text, point, th, newWMFontt, WMColor);
 					if (wmf == false)
@@ -2907,7 +2936,9 @@ namespace WindowsApplication1
 					bmSrc = new Bitmap(fpath);
 					ImageFormat format = bmSrc.RawFormat;
 					bmSave = ResizeBitmap(bmSrc, ws, he);
+					bmSrc.Dispose();
 					WatermarkResized(direktorij1, format, n, fileNum, false);
+					bmSave.Dispose();
 				}
 				catch (Exception)
 				{
@@ -2957,7 +2988,9 @@ namespace WindowsApplication1
 					he = Convert.ToInt16(bmSrc.Height * ws / bmSrc.Width);
 					ImageFormat format = bmSrc.RawFormat;
 					bmSave = ResizeBitmap(bmSrc, ws, he);
+					bmSrc.Dispose();
 					WatermarkResized(direktorij1, format, n, fileNum, false);
+					bmSave.Dispose();
 				}
 				catch (Exception)
 				{
@@ -3006,7 +3039,9 @@ namespace WindowsApplication1
 					ws = Convert.ToInt16(bmSrc.Width * he / bmSrc.Height);
 					ImageFormat format = bmSrc.RawFormat;
 					bmSave = ResizeBitmap(bmSrc, ws, he);
+					bmSrc.Dispose();
 					WatermarkResized(direktorij1, format, n, fileNum, false);
+					bmSave.Dispose();
 				}
 				catch (Exception)
 				{
@@ -3052,7 +3087,9 @@ namespace WindowsApplication1
 					he = Convert.ToInt16((Convert.ToInt16(textBox3.Text) * bmSrc.Height) / 100);
 					ImageFormat format = bmSrc.RawFormat;
 					bmSave = ResizeBitmap(bmSrc, ws, he);
+					bmSrc.Dispose();
 					WatermarkResized(direktorij1, format, n, fileNum, true);
+					bmSave.Dispose();
 				}
 				catch (Exception)
 				{
@@ -3097,6 +3134,8 @@ namespace WindowsApplication1
 			Graphics gr = Graphics.FromImage(original);
 			Image water1 = SetOpacity(water, opacity);
 			gr.DrawImage(water1, myPoint);
+			gr.Dispose();
+			water1.Dispose();
 			return original;
 		}
 
@@ -3107,9 +3146,9 @@ namespace WindowsApplication1
 			Bitmap bmp = new Bitmap(original.Width, original.Height);
 			Graphics gr = Graphics.FromImage(bmp);
 			System.Drawing.Imaging.ColorMatrix matrix = new System.Drawing.Imaging.ColorMatrix();
-			// ColorMatrix alpha factors are fractions of the source alpha. Values above 1 saturate
-			// at full opacity.
-			matrix.Matrix33 = opacity;
+			// ColorMatrix alpha factors are fractions of the source alpha, so the 0..255 alpha is
+			// divided by 255.
+			matrix.Matrix33 = opacity / 255;
 			System.Drawing.Imaging.ImageAttributes imageAttributes = new System.Drawing.Imaging.ImageAttributes();
 			imageAttributes.SetColorMatrix(matrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Default);
 			gr.DrawImage(original, new Rectangle(0, 0, bmp.Width, bmp.Height), 0, 0, original.Width, original.Height, GraphicsUnit.Pixel, imageAttributes);
@@ -3559,9 +3598,13 @@ namespace WindowsApplication1
 
                         }
                     }
+                    // Mono's OpenFile returns null, not an exception, when it cannot create the file.
+                    else throw new IOException("Could not create " + saveFileDialog1.FileName);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Error: Could not write file to disk. Original error: " + ex.Message);
+                    return;
                 }
                 //write to file
                 using (StreamWriter settings = File.CreateText(filename))
@@ -3602,7 +3645,7 @@ namespace WindowsApplication1
         private void RestoreAll()
         {
             // Previews are suppressed until every field is restored, then drawn once, and gen
-            // is cleared even when the dialog is cancelled.
+            // is cleared even when the dialog is cancelled or the file cannot be opened.
             gen = true;
             openFileDialog1.InitialDirectory = Application.StartupPath + "\\Saved Files";
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
@@ -3621,6 +3664,8 @@ namespace WindowsApplication1
                 catch (Exception ex)
                 {
                     MessageBox.Show("Error: Could not read file from disk. Original error: " + ex.Message);
+                    gen = false;
+                    return;
                 }
                 //read from file
                 using (StreamReader settings = File.OpenText(filename))

@@ -61,7 +61,7 @@ namespace WindowsApplication1.Tests
 		}
 
 		[Fact]
-		public void ResizeWithOverwriteConfirmedReplacesTheOriginals()
+		public void ResizeWithOverwriteReplacesTheOriginalsOnlyWhenConfirmed()
 		{
 			using (Ui ui = new Ui())
 			{
@@ -71,6 +71,10 @@ namespace WindowsApplication1.Tests
 				ui.Get<CheckBox>("overwrite").Checked = true;
 				ui.Type("textBox1", "30");
 				ui.Type("textBox2", "20");
+				ui.Reply = "Cancel";
+				ui.Click("button6");
+				Assert.Equal(new Size(200, 100), SizeOf(a));
+				ui.Reply = "OK";
 				ui.Click("button6");
 				Assert.Contains("overwrited", ui.Messages.First());
 				Assert.Equal(new Size(30, 20), SizeOf(a));
@@ -100,10 +104,10 @@ namespace WindowsApplication1.Tests
 				ui.Start();
 				string bad = ui.Path1("bad.jpg");
 				File.WriteAllText(bad, "no image");
-				ui.Drop(ui.Image("a.png", 20, 20, Color.Blue, ImageFormat.Png), bad, ui.Image("c.png", 20, 20, Color.Red, ImageFormat.Png));
+				ui.Drop(bad, ui.Image("a.png", 20, 20, Color.Blue, ImageFormat.Png), bad, ui.Image("c.png", 20, 20, Color.Red, ImageFormat.Png));
 				ui.Type("textBox3", "50");
 				ui.Click("button6");
-				Assert.Contains("Failed to resize:1", ui.Messages.Single());
+				Assert.Contains("Failed to resize:2", ui.Messages.Single());
 				Assert.Equal(new[] { "a.png", "c.png" }, Directory.GetFiles(ui.Outputs()[0]).Select(Path.GetFileName).OrderBy(n => n));
 			}
 		}
@@ -168,7 +172,9 @@ namespace WindowsApplication1.Tests
 				ui.Type("providnost", "");
 				ui.Messages.Clear();
 				ui.Click("button12");
-				Assert.Equal(new[] { "Please type in transparency" }, ui.Messages);
+				ui.Type("providnost", "x");
+				ui.Click("button12");
+				Assert.Equal(new[] { "Please type in transparency", "Values must be integers" }, ui.Messages);
 				Assert.Empty(ui.Outputs());
 				ui.Type("providnost", "0");
 				ui.Click("watermarkToolStripMenuItem");

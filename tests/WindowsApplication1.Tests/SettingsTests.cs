@@ -134,6 +134,10 @@ namespace WindowsApplication1.Tests
 				ui.FileName = ui.Image("wm.png", 20, 20, Color.Yellow, ImageFormat.Png);
 				ui.Click("button4");
 				string[] resize = Values(ui, resizeBoxes), watermark = Values(ui, watermarkBoxes);
+				//a file that cannot be made is reported, and nothing is written
+				ui.FileName = "/proc/batch.wup";
+				ui.Click("saveToolStripMenuItem");
+				Assert.StartsWith("Error", ui.Messages.Last());
 				ui.FileName = ui.Path1("batch.wup");
 				ui.Click("saveToolStripMenuItem");
 				Assert.Equal("ALL SAVED", ui.Messages.Last());

@@ -32,6 +32,8 @@ namespace WindowsApplication1.Tests
 		public readonly string Dir = Directory.CreateDirectory(Path.Combine(Root, Guid.NewGuid().ToString("N"))).FullName;
 		public readonly List<string> Messages = new List<string>();
 		public string FileName;
+		//the button pressed in a message box that has it; OK otherwise
+		public string Reply = "OK";
 		public Action<FontDialog> FontChoice;
 		readonly Timer timer = new Timer();
 		readonly Dictionary<Form, int> showing = new Dictionary<Form, int>();
@@ -192,7 +194,7 @@ namespace WindowsApplication1.Tests
 				else if (type == "MessageBoxForm")
 				{
 					Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-					click(f.Controls.OfType<Button>().First(b => b.Text == "OK"));
+					click(f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == Reply) ?? f.Controls.OfType<Button>().First(b => b.Text == "OK"));
 				}
 				else if (dialog is FileDialog)
 				{
