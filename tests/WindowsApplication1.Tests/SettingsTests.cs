@@ -134,7 +134,7 @@ namespace WindowsApplication1.Tests
 				ui.FileName = ui.Image("wm.png", 20, 20, Color.Yellow, ImageFormat.Png);
 				ui.Click("button4");
 				string[] resize = Values(ui, resizeBoxes), watermark = Values(ui, watermarkBoxes);
-				//a file that cannot be made is reported, and nothing is written
+				//a file that cannot be made is reported, not saved
 				ui.FileName = "/proc/batch.wup";
 				ui.Click("saveToolStripMenuItem");
 				Assert.StartsWith("Error", ui.Messages.Last());
